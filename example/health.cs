@@ -1,4 +1,4 @@
-// Plays the host's part: loads the plugin, a scene with no player, then a level with one.
+// Plays the host: loads the plugin, a scene with no player, then a level with one.
 #:project ../src/HealthMod.csproj
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -16,6 +16,13 @@ public class HealthModGUI : MonoBehaviour
         _barFill = MakeTexture(Color.white);
     }
 
+    private void OnDestroy()
+    {
+        Destroy(_black);
+        Destroy(_barBg);
+        Destroy(_barFill);
+    }
+
     private Texture2D MakeTexture(Color color)
     {
         Texture2D t = new Texture2D(1, 1);

@@ -1,4 +1,4 @@
-// Stand-in for BepInEx, which no registry serves: the plugin attribute, base class, config file and log.
+// Stand-in for BepInEx: the plugin attribute, base class, config file and log.
 using System;
 using System.IO;
 using BepInEx.Configuration;

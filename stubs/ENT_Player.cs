@@ -1,4 +1,4 @@
-// Stand-in for the game's player: the host's part sets Spawned, null while no player is spawned.
+// Stand-in for the game's player: the host sets Spawned, null while none is spawned.
 public class ENT_Player
 {
     public static ENT_Player Spawned;

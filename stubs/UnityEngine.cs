@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, not rebuilt: objects, a 1920x1080 screen, and a GUI that prints what it draws.
+// Stand-in for the Unity engine: objects, a 1920x1080 screen, and a GUI that prints what it draws.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -6,12 +6,15 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine;
 
-public class MonoBehaviour { }
+public class MonoBehaviour
+{
+    protected static void Destroy(Texture2D texture) { Texture2D.Live--; }
+}
 
 public class GameObject
 {
-    internal static readonly List<GameObject> Live = new List<GameObject>();
-    private readonly List<MonoBehaviour> _components = new List<MonoBehaviour>();
+    internal static readonly List<GameObject> Live = new();
+    private readonly List<MonoBehaviour> _components = new();
     public GameObject(string name) { this.name = name; Live.Add(this); }
     public string name { get; }
     public Scene scene { get; internal set; }
@@ -74,14 +77,15 @@ public class GUIStyle
     public int fontSize;
     public FontStyle fontStyle;
     public TextAnchor alignment;
-    public GUIStyleState normal = new GUIStyleState();
+    public GUIStyleState normal = new();
 }
 
 public class Texture2D
 {
+    public static int Live;
     private Color _pixel;
     internal Color Applied;
-    public Texture2D(int width, int height) { }
+    public Texture2D(int width, int height) { Live++; }
     public void SetPixel(int x, int y, Color color) { _pixel = color; }
     public void Apply() { Applied = _pixel; }
 }

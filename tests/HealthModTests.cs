@@ -6,12 +6,9 @@ using Xunit;
 
 public class HealthModTests
 {
-    private static StringWriter Capture()
-    {
-        StringWriter output = new StringWriter();
-        Console.SetOut(output);
-        return output;
-    }
+    private readonly StringWriter _output = new();
+
+    public HealthModTests() { Console.SetOut(_output); }
 
     private static GameObject Start(string scene)
     {
@@ -20,20 +17,19 @@ public class HealthModTests
         return GameObject.Find("HealthModGUI");
     }
 
-    private static string Draw(GameObject panel, float? health)
+    private string Draw(GameObject panel, float? health)
     {
         ENT_Player.Spawned = health == null ? null : new ENT_Player { health = health.Value, maxHealth = 4f };
-        StringWriter output = Capture();
+        _output.GetStringBuilder().Clear();
         panel.SendMessage("OnGUI");
-        return output.ToString();
+        return _output.ToString();
     }
 
     [Fact]
     public void AwakeLogs()
     {
-        StringWriter output = Capture();
         Start("Menu");
-        Assert.Equal("[Info   :Health Display Mod] HealthMod: Awake called!\n", output.ToString());
+        Assert.Equal("[Info   :Health Display Mod] HealthMod: Awake called!\n", _output.ToString());
     }
 
     [Fact]
@@ -44,6 +40,7 @@ public class HealthModTests
         Assert.Same(panel, GameObject.Find("HealthModGUI"));
         SceneManager.LoadScene("Level2", LoadSceneMode.Single);
         Assert.Equal("Level2", GameObject.Find("HealthModGUI").scene.name);
+        Assert.Equal(3, Texture2D.Live);
     }
 
     [Fact]
