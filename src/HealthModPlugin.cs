@@ -1,13 +1,11 @@
 using BepInEx;
 using BepInEx.Configuration;
-using BepInEx.Logging;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 [BepInPlugin("healthmod", "Health Display Mod", "1.0.0")]
 public class HealthModPlugin : BaseUnityPlugin
 {
-    private ManualLogSource Logger;
     public static ConfigEntry<float> PanelScale;
     public static ConfigEntry<float> PanelX;
     public static ConfigEntry<float> PanelY;
@@ -15,9 +13,6 @@ public class HealthModPlugin : BaseUnityPlugin
 
     private void Awake()
     {
-        Logger = base.Logger;
-
-       
         // Scale sizes the panel and font; PanelX and PanelY are fractions of screen width and
         // height, not pixels.
         PanelScale = Config.Bind("HUD", "PanelScale", 1f, "Hud scaling (panel scaling) " );
