@@ -14,8 +14,11 @@ public static class SceneManager
 
     public static void LoadScene(string sceneName, LoadSceneMode mode)
     {
-        GameObject.Live.FindAll(g => g.scene != null && mode == LoadSceneMode.Single).ForEach(g => g.SendMessage("OnDestroy"));
-        if (mode == LoadSceneMode.Single) GameObject.Live.RemoveAll(g => g.scene != null);
+        if (mode == LoadSceneMode.Single)
+        {
+            GameObject.Live.FindAll(g => g.scene != null).ForEach(g => g.SendMessage("OnDestroy"));
+            GameObject.Live.RemoveAll(g => g.scene != null);
+        }
         sceneLoaded?.Invoke(new Scene { name = sceneName }, mode);
     }
 }
